@@ -59,7 +59,7 @@ public class mainmenu : MonoBehaviour
 				// release is over this button.
 				if (w.phase == TouchPhase.Ended)
 				{
-					if (guiTexture.HitTest(w.position))
+					if (!is_btn_press && guiTexture.HitTest(w.position))
 						StartCoroutine_Auto(ActionUp());
 					guiTexture.texture = normal_texture;
 				}

@@ -67,7 +67,7 @@ public class JobTests
 		Assert.Contains("Rating shows selected\nmainmenu/Rating sounds click\n", outside);
 		Assert.Contains("Rating shows normal", outside);
 		Assert.DoesNotContain("open", outside);
-		Assert.Contains("cup.game", Run("release Rating", "android"));
+		Assert.Single(Run("release Quick_Match\nrelease Quick_Match\nwait 2", "android").Split('\n'), "load Quickplay");
 	}
 
 	[Fact]
