@@ -104,8 +104,7 @@ public class mainmenu : MonoBehaviour
 		btn_animtions();
 		// Branches that wait set is_btn_press before yielding, so clicks during the delay are
 		// ignored.
-		Status w = btn;
-		if (w == Status.Quick_Match)
+		if (btn == Status.Quick_Match)
 		{
 			GameObject.Find("AdmobInterstitial").SendMessage("ShowInterstitial");
 			PlayerPrefs.SetInt("is_Quickmatch", 1);
@@ -114,7 +113,7 @@ public class mainmenu : MonoBehaviour
 			Loaing_window.active = true;
 			Application.LoadLevel("Quickplay");
 		}
-		else if (w == Status.Play_quick_match)
+		else if (btn == Status.Play_quick_match)
 		{
 			is_btn_press = true;
 			GameObject.Find("AdmobInterstitial").SendMessage("ShowInterstitial");
@@ -123,7 +122,7 @@ public class mainmenu : MonoBehaviour
 			PlayerPrefs.SetInt("is_match_start", 1);
 			PlayerPrefs.SetInt("is_Quickmatch", 1);
 		}	
-		else if (w == Status.Play_tounament)
+		else if (btn == Status.Play_tounament)
 		{
 			is_btn_press = true;
 			PlayerPrefs.SetInt("is_match_start", 1);
@@ -136,7 +135,7 @@ public class mainmenu : MonoBehaviour
 			else
 				Application.LoadLevel("tounament_2");
 		}	
-		else if (w == Status.Tournament)
+		else if (btn == Status.Tournament)
 		{
 			is_btn_press = true;
 			GameObject.Find("AdmobInterstitial").SendMessage("ShowInterstitial");
@@ -149,39 +148,39 @@ public class mainmenu : MonoBehaviour
 			else
 				Application.LoadLevel("tounament_2");
 		}
-		else if (w == Status.Back)
+		else if (btn == Status.Back)
 		{
 			GameObject.Find("AdmobInterstitial").SendMessage("ShowInterstitial");
 			Loaing_window.active = true;
 			Application.LoadLevel("mainmenu");
 		}
-		else if (w == Status.New_tounament)
+		else if (btn == Status.New_tounament)
 		{
 			is_btn_press = true;
 			yield return new WaitForSeconds(1);
 			Loaing_window.active = true;
 			Application.LoadLevel("shop_football");
 		}
-		else if (w == Status.Setting)
+		else if (btn == Status.Setting)
 		{
 			is_btn_press = true;
 			Loaing_window.active = true;
 			yield return new WaitForSeconds(1.5f);
 			Application.LoadLevel("setting");
 		}
-		else if (w == Status.Rating)
+		else if (btn == Status.Rating)
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.euro.cup.game");
 		}
-		else if (w == Status.MoreGames)
+		else if (btn == Status.MoreGames)
 		{
 			Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio");
 		}
-		else if (w == Status.HUNTING)
+		else if (btn == Status.HUNTING)
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.trafic.hunter.sniper");
 		}
-		else if (w == Status.Helps)
+		else if (btn == Status.Helps)
 		{
 			is_btn_press = true;
 			Help_window.active = true;
