@@ -47,19 +47,19 @@ public class mainmenu : MonoBehaviour
 	{
 		if (Input.touchCount > 0)
 		{
-			for (int a = 0; a < Input.touchCount; a++)
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				Touch w = Input.GetTouch(a);
-				if (w.phase == TouchPhase.Began && guiTexture.HitTest(w.position))
+				Touch touch = Input.GetTouch(i);
+				if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 				{
 					guiTexture.texture = selectr_texture;
 					play_btn_sound();
 				}
 				// Any ended touch restores the normal texture, but the action fires only when the
 				// release is over this button.
-				if (w.phase == TouchPhase.Ended)
+				if (touch.phase == TouchPhase.Ended)
 				{
-					if (!is_btn_press && guiTexture.HitTest(w.position))
+					if (!is_btn_press && guiTexture.HitTest(touch.position))
 						StartCoroutine_Auto(ActionUp());
 					guiTexture.texture = normal_texture;
 				}
