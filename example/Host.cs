@@ -16,7 +16,7 @@ public static class Host
 		GameObject loading = new("Loading");
 		GameObject help = new("Help");
 		loading.active = help.active = false;
-		Dictionary<Status, string> found = new()
+		Dictionary<Status, string> names = new()
 		{
 			[Status.Quick_Match] = "abtn_QuickPlay",
 			[Status.Tournament] = "abtn_tournament",
@@ -30,7 +30,7 @@ public static class Host
 		AudioClip click = new() { name = "click" };
 		foreach (Status status in Enum.GetValues<Status>())
 		{
-			GameObject button = new("mainmenu/" + found.GetValueOrDefault(status, status.ToString()));
+			GameObject button = new("mainmenu/" + names.GetValueOrDefault(status, status.ToString()));
 			button.AddComponent<AudioSource>();
 			button.AddComponent<Animation>();
 			button.AddComponent<GUITexture>().rect = new Rectangle(0, 60 * buttons.Count, 200, 50);
