@@ -4,10 +4,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, through Host.Main as a user drives it, from no stored preferences.
-public class JobTests
+// Each test drives Host.Main as a user does, from no stored preferences.
+public class MenuTests
 {
-	public JobTests()
+	public MenuTests()
 	{
 		File.Delete("PlayerPrefs.txt");
 	}
